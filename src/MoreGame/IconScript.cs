@@ -36,15 +36,17 @@ namespace MoreGame
 
         public void OnClicked()
         {
-            // Nothing is reported when no action is set or it returns null.
+            // Nothing is reported when no action is set or no app has been shown: asking the action
+            // again would give the next app, not the one on screen.
             if (mGetTextureAction != null)
             {
-                DisplayModel displayModel = mGetTextureAction();
+                DisplayModel displayModel = mShownModel;
                 if (displayModel == null) return;
                 MonoSingleton<PromoteManager>.Instance.ReportAd(displayModel.packageName, "click", displayModel.textureId, "moregame", "moregame_butt_main_entry", "moregame_1");
             }
         }
         private Material mMat;
+        private DisplayModel mShownModel;
         Texture2D targetTex;
         private float p;
         void ChangeTexture()
@@ -65,6 +67,7 @@ namespace MoreGame
                 mMat.SetTexture("_ToTex", targetTex);
 
                 MonoSingleton<PromoteManager>.Instance.ReportAd(displayModel.packageName, "show", displayModel.textureId, "moregame", "moregame_butt_main_entry", "moregame_1");
+                mShownModel = displayModel;
                 newIcon.gameObject.SetActive(displayModel.isNew);
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using XLua;
 using LuaAPI = XLua.LuaDLL.Lua;
+using RealStatePtr = System.IntPtr;
 
 
 namespace XLua.CSObjectWrap
