@@ -51,7 +51,7 @@ public static class Host
         return 0;
     }
 
-    /// <summary>A Lua state with WJUtils registered and print writing to the console; kept alive.</summary>
+    // A Lua state with WJUtils registered and print writing to the console; kept alive.
     public static Lua NewLuaState()
     {
         Lua lua = new Lua();

@@ -9,13 +9,14 @@ using System.Security.Cryptography;
 using System.Text;
 using Claunia.PropertyList;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 /// <summary>
 /// The game's utility class, reached from Lua through XLua.CSObjectWrap.WJUtilsWrap. What the phone
 /// does goes through the CallAction_* bridge to the native plug-in, whose answers come back as
 /// Native_Callback("action|tag|value"); the rest is done here with Unity and .NET.
 /// </summary>
-public partial class WJUtils
+public class WJUtils
 {
     public const int ACTION_VOID_OPENURL = 1;
     public const int ACTION_VOID_SENDMAIL = 2;
@@ -53,7 +54,7 @@ public partial class WJUtils
     public const string ACTION_RESULT_NO = "N";
     public const string ACTION_RESULT_IAP_RESTORE_SUCCESS = "R";
 
-    /// <summary>The plug-in's own actions, which have no registered code.</summary>
+    // The plug-in's own actions, which have no registered code.
     private enum Act
     {
         AdsClick = 1001, InterstitialStart, InterstitialStop, InterstitialFail, ParentControl, MoreGameDialog,
@@ -132,14 +133,14 @@ public partial class WJUtils
         return Native.CallStatic<string>("CallAction_Retstr", action, param);
     }
 
-    /// <summary>The callback runs once, when the phone answers this action with the same tag.</summary>
+    // The callback runs once, when the phone answers this action with the same tag.
     public static void CallAction_Void_Callback(int action, string callbackTag, string param, Action<string> callback)
     {
         s_callbacks[action + "|" + callbackTag] = callback;
         Native.CallStatic("CallAction_Void_Callback", action, callbackTag, param);
     }
 
-    /// <summary>The phone's answer, "action|tag|value"; anything else is ignored.</summary>
+    // The phone's answer, "action|tag|value"; anything else is ignored.
     public static void Native_Callback(string message)
     {
         string[] parts = message == null ? new string[0] : message.Split(new[] { '|' }, 3);
@@ -200,10 +201,10 @@ public partial class WJUtils
         }
     }
 
-    /// <summary>Sends a message, with its parameter, to every game object that has a receiver.</summary>
+    // Sends a message, with its parameter, to every game object that has a receiver.
     public static void Broadcast(string method, string param)
     {
-        foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+        foreach (GameObject go in Object.FindObjectsOfType<GameObject>())
             go.SendMessage(method, param, SendMessageOptions.DontRequireReceiver);
     }
 
@@ -227,7 +228,7 @@ public partial class WJUtils
     public static string GetThisAppVerName() { return Ask(ACTION_RETSTR_GET_THISAPP_VERSION_NAME); }
     public static string GetAppBundleID() { return Application.identifier; }
 
-    /// <summary>Called by the game each frame: the back key asks the phone to confirm quitting.</summary>
+    // Called by the game each frame: the back key asks the phone to confirm quitting.
     public static void LateUpdate()
     {
         if (Input.GetKeyDown(KeyCode.Escape)) CallAction_Void(ACTION_VOID_CONFIRM_QUIT, "");
@@ -237,10 +238,10 @@ public partial class WJUtils
 
     public static string GetSystemYMDHMS() { return DateTime.Now.ToString("yyyyMMddHHmmss"); }
     public static string GetSystemYMD() { return DateTime.Now.ToString("yyyyMMdd"); }
-    /// <summary>A random integer from min to max, both included.</summary>
+    // A random integer from min to max, both included.
     public static int RandomInt(int min, int max) { return s_random.Next(min, max + 1); }
 
-    /// <summary>True at most once per interval (seconds) for a key, so double taps are ignored.</summary>
+    // True at most once per interval (seconds) for a key, so double taps are ignored.
     public static bool CanClick(string key, float interval)
     {
         float now = Time.realtimeSinceStartup, last;
@@ -256,12 +257,12 @@ public partial class WJUtils
     public static void FacebookUploadPhoto(string path, string text) { CallAction_Void(ACTION_VOID_UPLOAD_PHOTO_FACEBOOK, path + "|" + text); }
     public static void SharePhoto(string path, string text) { Send(Act.SharePhoto, path, text); }
     public static void RichSharePhoto(string path, string title, string text, string url) { Send(Act.RichSharePhoto, path, title, text, url); }
-    /// <summary>The callback gets ACTION_RESULT_OK when the dialog is closed.</summary>
+    // The callback gets ACTION_RESULT_OK when the dialog is closed.
     public static void ShowMessageBox(string title, string message, Action<string> callback) { CallAction_Void_Callback(ACTION_VOID_CALLBACK_DIALOG_OK, title, title + "|" + message, callback); }
-    /// <summary>The callback gets ACTION_RESULT_YES or ACTION_RESULT_NO.</summary>
+    // The callback gets ACTION_RESULT_YES or ACTION_RESULT_NO.
     public static void ShowMessageBoxYesNo(string title, string message, Action<string> callback) { CallAction_Void_Callback(ACTION_VOID_CALLBACK_DIALOG_YESNO, title, title + "|" + message, callback); }
     public static void ShowAwardDialog(string title, string message) { CallAction_Void(ACTION_VOID_AWARD_SHOW_DIALOG, title + "|" + message); }
-    /// <summary>The parental gate; the callback gets ACTION_RESULT_YES when it is passed.</summary>
+    // The parental gate; the callback gets ACTION_RESULT_YES when it is passed.
     public static void ShowForParentDialog(Action<string> callback) { CallAction_Void_Callback((int)Act.ParentDialog, "", "", callback); }
 
     // ---- parsing and units ----
@@ -272,7 +273,7 @@ public partial class WJUtils
     }
 
     private static Vector3 ToVector3(float[] f) { return new Vector3(f[0], f[1], f.Length > 2 ? f[2] : 0); }
-    /// <summary>A position as "x,y" or "x,y,z", with or without parentheses.</summary>
+    // A position as "x,y" or "x,y,z", with or without parentheses.
     public static Vector3 ParsePositionString(string text) { return ToVector3(ParseFloats(text)); }
     public static Vector3 ParseVector3String(string text) { return ToVector3(ParseFloats(text)); }
     public static Vector2 ParseVector2String(string text) { float[] f = ParseFloats(text); return new Vector2(f[0], f[1]); }
@@ -289,7 +290,7 @@ public partial class WJUtils
 
     public static void CheckSubscriptionActive(string iapId) { if (!s_iapDisabled) Send(Act.Subscription, iapId); }
 
-    /// <summary>The callback gets the store's answer: ACTION_RESULT_YES when it sold the item.</summary>
+    // The callback gets the store's answer: ACTION_RESULT_YES when it sold the item.
     public static void InAppPurchase(string iapId, Action<string> callback)
     {
         if (!s_iapDisabled) CallAction_Void_Callback(_ACTION_VOID_CALLBACK_INAPP_PURCHASE, iapId, iapId, callback);
@@ -301,7 +302,7 @@ public partial class WJUtils
     public static void SetIapDisabled(bool disabled) { s_iapDisabled = disabled; }
     public static bool IsIapDisabled() { return s_iapDisabled; }
 
-    /// <summary>The game's products: the array of dictionaries ("id", "price", ...) in StreamingAssets/iap.plist.</summary>
+    // The game's products: the array of dictionaries ("id", "price", ...) in StreamingAssets/iap.plist.
     public static object[] GetProductInfoList() { return s_products ?? (s_products = ReadStreamingAssetsPlistArray(IAP_PLIST) ?? new object[0]); }
 
     public static string GetProductPriceByIapId(string iapId)
@@ -313,7 +314,7 @@ public partial class WJUtils
     public static void SyncIapPlist() { SyncPrices(Act.StorePrices); }
     public static void SyncHuaWeiStorePlist() { SyncPrices(Act.HuaWeiStorePrices); }
 
-    /// <summary>The store answers "id=price;id=price" for the ids asked.</summary>
+    // The store answers "id=price;id=price" for the ids asked.
     private static void SyncPrices(Act store)
     {
         object[] products = GetProductInfoList();
@@ -325,7 +326,7 @@ public partial class WJUtils
 
     // ---- files and folders ----
 
-    /// <summary>prefix + index zero-padded to digits + suffix, e.g. ("img", 7, 3, ".png") gives "img007.png".</summary>
+    // prefix + index zero-padded to digits + suffix, e.g. ("img", 7, 3, ".png") gives "img007.png".
     public static string CreateFileName(string prefix, int index, int digits, string suffix) { return prefix + index.ToString("D" + digits) + suffix; }
 
     public static string[] CreateFileList(string prefix, int first, int count, int digits, string suffix)
@@ -353,7 +354,7 @@ public partial class WJUtils
 
     // ---- nested dictionaries ----
 
-    /// <summary>Follows the keys down nested dictionaries; null where one is missing.</summary>
+    // Follows the keys down nested dictionaries; null where one is missing.
     public static object ReadDictObjectByKeys(object dict, params string[] keys)
     {
         foreach (string key in keys)
@@ -373,7 +374,7 @@ public partial class WJUtils
 
     private static float Cross(Vector2 a, Vector2 b) { return a.x * b.y - a.y * b.x; }
 
-    /// <summary>The point of segment a-b nearest to p.</summary>
+    // The point of segment a-b nearest to p.
     public static Vector2 ClosestPointOnLine(Vector2 a, Vector2 b, Vector2 p)
     {
         Vector2 ab = b - a;
@@ -392,13 +393,13 @@ public partial class WJUtils
         return inside;
     }
 
-    /// <summary>Whether p lies on segment a-b, within tolerance.</summary>
+    // Whether p lies on segment a-b, within tolerance.
     public static bool IsPointOnLine(Vector2 a, Vector2 b, Vector2 p, float tolerance)
     {
         return (ClosestPointOnLine(a, b, p) - p).magnitude <= tolerance;
     }
 
-    /// <summary>Where segments a1-a2 and b1-b2 cross; false with no point where they do not.</summary>
+    // Where segments a1-a2 and b1-b2 cross; false with no point where they do not.
     public static bool CalcLineIntersection(Vector2 a1, Vector2 a2, Vector2 b1, Vector2 b2, out Vector2 point)
     {
         point = Vector2.zero;
@@ -411,7 +412,7 @@ public partial class WJUtils
         return true;
     }
 
-    /// <summary>Drops the points of a closed polygon that lie on the line of their neighbours.</summary>
+    // Drops the points of a closed polygon that lie on the line of their neighbours.
     public static Vector2[] OptimizePolygon(Vector2[] poly, float tolerance)
     {
         List<Vector2> points = new List<Vector2>(poly);
@@ -424,11 +425,11 @@ public partial class WJUtils
         return points.ToArray();
     }
 
-    /// <summary>The signed angle in degrees from a to b, counter-clockwise positive.</summary>
+    // The signed angle in degrees from a to b, counter-clockwise positive.
     public static float CalcIncludedAngle(Vector2 a, Vector2 b) { return (float)(Math.Atan2(Cross(a, b), Vector2.Dot(a, b)) * 180 / Math.PI); }
     public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 
-    /// <summary>Sine of an angle in radians from a table of 3600 steps, built once.</summary>
+    // Sine of an angle in radians from a table of 3600 steps, built once.
     public static float HighPerformanceSin(float radians)
     {
         if (s_sinTable == null) s_sinTable = Enumerable.Range(0, 3600).Select(i => (float)Math.Sin(i * Math.PI / 1800)).ToArray();
@@ -441,7 +442,7 @@ public partial class WJUtils
 
     // ---- colour and hashing ----
 
-    /// <summary>The fully saturated, full-value colour of a hue in degrees.</summary>
+    // The fully saturated, full-value colour of a hue in degrees.
     public static Color Hue2RGB(float hue)
     {
         float h = ((hue % 360) + 360) % 360 / 60;
@@ -464,7 +465,7 @@ public partial class WJUtils
 
     // ---- ads ----
 
-    /// <summary>size is an ADSIZE_ constant, x and y pixels or the ADPOS_ constants of their axis.</summary>
+    // size is an ADSIZE_ constant, x and y pixels or the ADPOS_ constants of their axis.
     public static void ShowAds(char size, int x, int y)
     {
         if (IsAdsRemoved()) return;
@@ -479,7 +480,7 @@ public partial class WJUtils
     public static bool IsAdsRemoved() { return PlayerPrefs.GetInt("WJUtils.adsRemoved") == 1; }
     public static void SetAdsRemoved(bool removed) { PlayerPrefs.SetInt("WJUtils.adsRemoved", removed ? 1 : 0); }
 
-    /// <summary>The banner's size in pixels, from the phone's "w,h"; zero when it has none.</summary>
+    // The banner's size in pixels, from the phone's "w,h"; zero when it has none.
     public static Vector2 GetAdsRealSize()
     {
         string size = Ask((int)Act.AdsRealSize);
@@ -499,11 +500,11 @@ public partial class WJUtils
     public static void ShowMoreGame() { Send(Act.ShowMoreGame); }
     public static void HideMoreGame() { Send(Act.HideMoreGame); }
 
-    /// <summary>The promoted apps as JSON: [{"packageName", "textureId", "icon" (a PNG path), "isNew"}].</summary>
+    // The promoted apps as JSON: [{"packageName", "textureId", "icon" (a PNG path), "isNew"}].
     public static void InitPromote(string json) { MoreGame.MonoSingleton<MoreGame.PromoteManager>.Instance.Init(json); }
 
     public static void ShowPromoteInter() { CallAction_Void(_ACTION_VOID_TORVILOR_CROSS_INTERSTITIAL, ""); }
-    /// <summary>x and y in pixels, or MOREGAME_BUTTON_POS_ constants; textColor a MOREGAME_TEXT_ constant.</summary>
+    // x and y in pixels, or MOREGAME_BUTTON_POS_ constants; textColor a MOREGAME_TEXT_ constant.
     public static void ShowMoreGameButton(int x, int y, char textColor) { CallAction_Void(_ACTION_VOID_MOREGAME_SHOW_BUTTON, x + "|" + y + "|" + textColor); }
     public static void HideMoreGameButton() { CallAction_Void(_ACTION_VOID_MOREGAME_HIDE_BUTTON, ""); }
     public static void UpdateMoreGameData() { Send(Act.UpdateMoreGameData); }
@@ -529,14 +530,14 @@ public partial class WJUtils
     public static bool IsIPad() { return DeviceModel.StartsWith("iPad"); }
     public static bool IsIPhone5() { return DeviceModel.StartsWith("iPhone5,"); }
 
-    /// <summary>The model's generation, as in "iPad2,5" (2); 0 where the model is not of that kind.</summary>
+    // The model's generation, as in "iPad2,5" (2); 0 where the model is not of that kind.
     private static int ModelGeneration(string model, string kind)
     {
         int generation;
         return model.StartsWith(kind) && int.TryParse(model.Substring(kind.Length).Split(',')[0], out generation) ? generation : 0;
     }
 
-    /// <summary>iPhone 4S, iPad 2, iPad mini 1, iPod touch 5 and older.</summary>
+    // iPhone 4S, iPad 2, iPad mini 1, iPod touch 5 and older.
     public static bool IsIosLowPerformanceDevice()
     {
         string model = DeviceModel;
@@ -544,15 +545,15 @@ public partial class WJUtils
         return (phone > 0 && phone <= 4) || (pad > 0 && pad <= 2) || (pod > 0 && pod <= 5);
     }
 
-    /// <summary>An iPad 2 (iPad2,1 to iPad2,4).</summary>
+    // An iPad 2 (iPad2,1 to iPad2,4).
     public static bool IsIosLowPerformanceDeviceIPad2() { string m = DeviceModel; return ModelGeneration(m, "iPad") == 2 && string.CompareOrdinal(m, "iPad2,5") < 0; }
-    /// <summary>An iPad 2 or an iPad mini 1 (iPad2,5 to iPad2,7).</summary>
+    // An iPad 2 or an iPad mini 1 (iPad2,5 to iPad2,7).
     public static bool IsIosLowPerformanceDeviceIPad2Mini1() { return ModelGeneration(DeviceModel, "iPad") == 2; }
-    /// <summary>Points to pixels: 1, 2 or 3, from the screen's density.</summary>
+    // Points to pixels: 1, 2 or 3, from the screen's density.
     public static int getIOSDisplayScaleTimes() { return Math.Max(1, (int)Math.Round(Screen.dpi / 163f)); }
     public static bool IsIosRetina() { return getIOSDisplayScaleTimes() >= 2; }
 
-    /// <summary>The OS version as a number, "14.2.1" giving 14.2; 0 when the phone gives none.</summary>
+    // The OS version as a number, "14.2.1" giving 14.2; 0 when the phone gives none.
     public static float GetDeviceOSVersion()
     {
         string[] parts = (Ask((int)Act.OSVersion) ?? "").Split('.');
@@ -565,7 +566,7 @@ public partial class WJUtils
     public static string GetCompassBIStyleDeviceType() { return Ask((int)Act.CompassDeviceType); }
     public static string GetDeviceOSFullname() { return Ask((int)Act.OSFullname); }
 
-    /// <summary>The advertising id where the user allows one, else the vendor id.</summary>
+    // The advertising id where the user allows one, else the vendor id.
     public static string GetDeviceUID() { return HasIDFA() ? Ask(ACTION_RETSTR_GET_IDFA_ORIGINAL) : Ask(ACTION_RETSTR_GET_IDFV_ORIGINAL); }
     public static bool HasIDFA() { string idfa = Ask(ACTION_RETSTR_GET_IDFA_ORIGINAL); return !string.IsNullOrEmpty(idfa) && idfa.Trim('0', '-').Length > 0; }
     public static string GetLocaleCountryCode() { return Ask(_ACTION_RETSTR_LOCALE_COUNTRY_CODE); }
@@ -576,7 +577,7 @@ public partial class WJUtils
 
     public static void RegisterNotification() { Send(Act.RegisterNotification); }
     public static void ClearAllLocalNotifications() { Send(Act.ClearNotifications); }
-    /// <summary>Each message in turn a day later than the one before: the first after one day.</summary>
+    // Each message in turn a day later than the one before: the first after one day.
     public static void AddCommonLocalNotifications(params string[] messages)
     {
         for (int i = 0; i < messages.Length; i++) AddLocalNotification(messages[i], (i + 1) * 86400);
@@ -599,7 +600,7 @@ public partial class WJUtils
     public static void ClearGetFreeUnlocked(string lockKey) { PlayerPrefs.DeleteKey("WJUtils.free." + lockKey); }
     public static bool IsGetFreeRewardVideoReady() { return !IsAdsRemoved() && AskBool(ACTION_RETSTR_ADCOLONY_IS_READY); }
 
-    /// <summary>The phone answers "51|reward|Y" when the video was watched, which unlocks lockKey.</summary>
+    // The phone answers "51|reward|Y" when the video was watched, which unlocks lockKey.
     public static void PlayGetFreeRewardVideo(string lockKey)
     {
         s_lastRewardKey = lockKey;
@@ -612,13 +613,245 @@ public partial class WJUtils
 
     public static void UmengEvent(string eventId, string value) { CallAction_Void(ACTION_VOID_UMENG, eventId + "|" + value); }
     public static void PlayUIImpactFeedback(int style) { CallAction_Void(_ACTION_VOID_UI_IMPACT_FEEDBACK, style.ToString()); }
-    /// <summary>The phone answers with the code, which reaches OnHuaWeiGiftCodeSuccessed.</summary>
+    // The phone answers with the code, which reaches OnHuaWeiGiftCodeSuccessed.
     public static void OpenHuaWeiGiftCode() { Send(Act.HuaWeiGiftCode); }
     public static void ShowHuaweiSignInButton() { Send(Act.HuaweiSignInShow); }
     public static void HideHuaweiSignInButton() { Send(Act.HuaweiSignInHide); }
     public static int GetOnOfferwallCallbackInvokeListCount() { return OnOfferwallCallback == null ? 0 : OnOfferwallCallback.GetInvocationList().Length; }
     public static bool IsOfferwallReady() { return AskBool((int)Act.OfferwallReady); }
-    /// <summary>The phone answers with the credits earned, which reach OnOfferwallCallback.</summary>
+    // The phone answers with the credits earned, which reach OnOfferwallCallback.
     public static void ShowOfferwall() { Send(Act.Offerwall); }
     public static void CheckOfferwallRewardOnStartup() { Send(Act.OfferwallOnStartup); }
+
+    // ---- screen and world queries, scene objects, screenshots; a camera left out means Camera.main ----
+
+    public static RenderTexture s_lastCSRender;
+    public static Texture2D s_lastCSTexture;
+    public static string s_lastCSFromFileName;
+    public static AppendWatermarkInfo s_watermarkInfo;
+
+    // Drawn into each capture; anchor 0..1 places it in the free room ({x=1,y=0}: bottom right).
+    public class AppendWatermarkInfo
+    {
+        public Texture2D texture;
+        public Vector2 anchor;
+    }
+
+    static Camera Cam(Camera cam) => cam ? cam : Camera.main ?? throw new InvalidOperationException("no camera");
+
+    // Screen positions are in pixels from the bottom left.
+    public static Vector2 QueryPositionInScreen(Vector3 worldPos, Camera cam = null) => Cam(cam).WorldToScreenPoint(worldPos);
+
+    public static float QueryDistanceInScreen(Vector3 worldPosA, Vector3 worldPosB, Camera cam = null) =>
+        Vector2.Distance(QueryPositionInScreen(worldPosA, cam), QueryPositionInScreen(worldPosB, cam));
+
+    // A Vector3, or nil when the ray hits nothing.
+    public static object ScreenPointRaycastClosestPoint(Vector2 screenPos, Camera cam = null) =>
+        Physics.Raycast(Cam(cam).ScreenPointToRay(screenPos), out var hit) ? hit.point : null;
+
+    // True when the object (or a child of it) is the first hit.
+    public static bool IsScreenPointHitGameObject(Vector2 screenPos, GameObject go, Camera cam = null) =>
+        go && Physics.Raycast(Cam(cam).ScreenPointToRay(screenPos), out var hit) && hit.transform.IsChildOf(go.transform);
+
+    public static bool IsWorldPointHitGameObject(Vector3 worldPos, GameObject go, Camera cam = null) =>
+        IsScreenPointHitGameObject(QueryPositionInScreen(worldPos, cam), go, cam);
+
+    // With no parent, a root object of the scene.
+    public static GameObject FindGameObjectByName(GameObject parent, string name) => parent
+        ? parent.transform.Find(name)?.gameObject
+        : Array.Find(Object.FindObjectsOfType<GameObject>(), g => !g.transform.parent && g.name == name);
+
+    public static GameObject FindGameObjectByNameInAllChildren(GameObject parent, string name)
+    {
+        for (int i = 0; parent && i < parent.transform.childCount; i++)
+        {
+            var c = parent.transform.GetChild(i).gameObject;
+            if (c.name == name || (c = FindGameObjectByNameInAllChildren(c, name))) return c;
+        }
+        return null;
+    }
+
+    // Named as the prefab; nil when Resources has none at that path.
+    public static GameObject InstantiatePrefab(string path, GameObject parent = null)
+    {
+        var prefab = Resources.Load<GameObject>(path);
+        if (!prefab) return null;
+        var go = Object.Instantiate(prefab, parent ? parent.transform : null);
+        go.name = prefab.name;
+        return go;
+    }
+
+    public static GameObject AddChild(GameObject parent, GameObject child)
+    {
+        var t = child.transform;
+        t.SetParent(parent ? parent.transform : null, false);
+        t.localPosition = Vector3.zero;
+        t.localRotation = Quaternion.identity;
+        t.localScale = Vector3.one;
+        return child;
+    }
+
+    // Of the enabled renderers of go and its active children; empty at its position without any.
+    public static Bounds CalcGamaObjectBoundsInWorld(GameObject go)
+    {
+        Bounds? b = null;
+        foreach (var r in go.GetComponentsInChildren<Renderer>())
+            if (r.enabled) { var rb = r.bounds; if (b is Bounds s) rb.Encapsulate(s); b = rb; }
+        return b ?? new Bounds(go.transform.position, Vector3.zero);
+    }
+
+    public static int CalcLayer(params string[] layerNames)
+    {
+        int mask = 0;
+        foreach (var n in layerNames) if (LayerMask.NameToLayer(n) is int l && l >= 0) mask |= 1 << l;
+        return mask;
+    }
+
+    // Returns how many renderers were moved (none for an unknown layer).
+    public static int SetAllRenderersLayer(GameObject go, string layerName)
+    {
+        int layer = LayerMask.NameToLayer(layerName);
+        var rs = layer < 0 ? new Renderer[0] : go.GetComponentsInChildren<Renderer>(true);
+        foreach (var r in rs) r.gameObject.layer = layer;
+        return rs.Length;
+    }
+
+    // Returns how many materials were changed.
+    public static int SetShader(GameObject go, string shaderName)
+    {
+        int n = 0;
+        foreach (var r in go.GetComponentsInChildren<Renderer>(true))
+            foreach (var m in r.materials) if (m) { m.shader = Shader.Find(shaderName); n++; }
+        return n;
+    }
+
+    // The children's mesh colliders are disabled; nil when there are none.
+    public static MeshCollider CombineMeshCollidersToTarget(GameObject target)
+    {
+        var self = target.GetComponent<MeshCollider>();
+        List<Vector3> verts = new();
+        List<int> tris = new();
+        foreach (var c in target.GetComponentsInChildren<MeshCollider>(true))
+        {
+            if (c == self || !c.sharedMesh) continue;
+            foreach (var i in c.sharedMesh.triangles) tris.Add(verts.Count + i);
+            foreach (var v in c.sharedMesh.vertices) verts.Add(target.transform.InverseTransformPoint(c.transform.TransformPoint(v)));
+            c.enabled = false;
+        }
+        if (verts.Count == 0) return null;
+        if (!self) self = target.AddComponent<MeshCollider>();
+        self.sharedMesh = new Mesh { name = target.name, vertices = verts.ToArray(), triangles = tris.ToArray() };
+        return self;
+    }
+
+    // path: a Texture2D in Resources, else a PNG file; "" removes the watermark. False when not found.
+    public static bool AppendWatermarkTemplate(string path, Vector2 anchor)
+    {
+        s_watermarkInfo = null;
+        if (string.IsNullOrEmpty(path)) return true;
+        var tex = Resources.Load<Texture2D>(path) ?? LoadPng(FullPath(path));
+        if (tex) s_watermarkInfo = new AppendWatermarkInfo { texture = tex, anchor = anchor };
+        return tex;
+    }
+
+    // At screen size, into s_lastCSRender and s_lastCSTexture, with the watermark drawn on.
+    public static Texture2D CaptureScreen(Camera cam = null)
+    {
+        cam = Cam(cam);
+        ReleaseLastScreenshot();
+        int w = Screen.width, h = Screen.height;
+        RenderTexture rt = new(w, h, 24), oldTarget = cam.targetTexture, oldActive = RenderTexture.active;
+        cam.targetTexture = RenderTexture.active = rt;
+        cam.Render();
+        var tex = new Texture2D(w, h) { name = "Screenshot" };
+        tex.ReadPixels(new Rect(0, 0, w, h), 0, 0);
+        cam.targetTexture = oldTarget;
+        RenderTexture.active = oldActive;
+        if (s_watermarkInfo?.texture is Texture2D m && m)
+        {
+            int x0 = (int)Math.Round(s_watermarkInfo.anchor.x * (w - m.width)), y0 = (int)Math.Round(s_watermarkInfo.anchor.y * (h - m.height));
+            for (int y = 0; y < m.height; y++)
+                for (int x = 0; x < m.width; x++)
+                {
+                    Color s = m.GetPixel(x, y), d = tex.GetPixel(x0 + x, y0 + y);
+                    float a = s.a, k = 1 - a;
+                    tex.SetPixel(x0 + x, y0 + y, new Color(s.r * a + d.r * k, s.g * a + d.g * k, s.b * a + d.b * k, a + d.a * k));
+                }
+        }
+        tex.Apply();
+        s_lastCSRender = rt;
+        return s_lastCSTexture = tex;
+    }
+
+    // Relative paths are under Application.persistentDataPath; nil when the PNG cannot be read.
+    public static Texture2D CaptureScreenFromFile(string fileName)
+    {
+        ReleaseLastScreenshot();
+        s_lastCSTexture = LoadPng(FullPath(fileName));
+        if (s_lastCSTexture) s_lastCSFromFileName = fileName;
+        return s_lastCSTexture;
+    }
+
+    // A rectangle in pixels from the bottom left; the crop becomes the last screenshot.
+    public static Texture2D ClipCaptureScreenTexture(float x, float y, float width, float height)
+    {
+        var src = s_lastCSTexture;
+        if (!src) return null;
+        int x0 = Math.Clamp((int)x, 0, src.width), y0 = Math.Clamp((int)y, 0, src.height);
+        int w = Math.Clamp((int)width, 0, src.width - x0), h = Math.Clamp((int)height, 0, src.height - y0);
+        if (w == 0 || h == 0) return null;
+        var tex = new Texture2D(w, h) { name = src.name };
+        tex.SetPixels(src.GetPixels(x0, y0, w, h));
+        tex.Apply();
+        Object.Destroy(src);
+        return s_lastCSTexture = tex;
+    }
+
+    public static Texture2D GetLastScreenshotTexture2D() => s_lastCSTexture;
+
+    // The save functions write PNG files and return the full path, or nil without a texture.
+    public static string SaveLastScreenshot(string fileName) => SaveTextureToDisk(s_lastCSTexture, fileName);
+
+    public static string SaveTextureToTemporaryFolderPath(Texture2D tex, string fileName) =>
+        SaveTextureToDisk(tex, Path.Combine(GetTemporaryFolderPath(), PngName(fileName)));
+
+    public static string SaveTextureToDisk(Texture2D tex, string path)
+    {
+        if (!tex) return null;
+        path = FullPath(string.IsNullOrEmpty(path) ? PngName(path) : path);
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        File.WriteAllBytes(path, tex.EncodeToPNG());
+        return path;
+    }
+
+    // Android names its album folder and rescans the file; iOS names none: the file goes to the app's Album folder and the phone copies it to Photos.
+    public static string SaveTextureToSystemAlbum(Texture2D tex, string fileName)
+    {
+        string album = CallAction_Retstr(ACTION_RETSTR_GET_ALBUM_PATH, "");
+        bool android = !string.IsNullOrEmpty(album);
+        string path = SaveTextureToDisk(tex, Path.Combine(android ? album : Path.Combine(Application.persistentDataPath, "Album"), PngName(fileName)));
+        if (path != null) CallAction_Void(android ? ACTION_VOID_RESCAN_MEDIA_FILE : ACTION_IOS_SAVEPHOTO_TO_ALBUM, path);
+        return path;
+    }
+
+    public static string SaveLastScreenshotToSystemAlbum(string fileName) => SaveTextureToSystemAlbum(s_lastCSTexture, fileName);
+
+    // The watermark stays.
+    public static void ReleaseLastScreenshot()
+    {
+        s_lastCSRender?.Release();
+        Object.Destroy(s_lastCSRender);
+        Object.Destroy(s_lastCSTexture);
+        s_lastCSRender = null;
+        s_lastCSTexture = null;
+        s_lastCSFromFileName = null;
+    }
+
+    static string PngName(string name) => string.IsNullOrEmpty(name) ? "screenshot_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".png" : Path.GetFileName(name);
+    static string FullPath(string path) => Path.IsPathRooted(path) ? path : Path.Combine(Application.persistentDataPath, path);
+    static Texture2D LoadPng(string path)
+    {
+        var tex = new Texture2D(1, 1) { name = Path.GetFileName(path) };
+        return File.Exists(path) && tex.LoadImage(File.ReadAllBytes(path)) ? tex : null;
+    }
 }

@@ -6,10 +6,10 @@ using XLua;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Runs a Lua script the way the example host does, with the given globals set first.</summary>
+// Runs a Lua script the way the example host does, with the given globals set first.
 static class LuaRun
 {
-    /// <summary>Fresh folders, an empty phone and an empty scene for each test.</summary>
+    // Fresh folders, an empty phone and an empty scene for each test.
     public static string Fresh()
     {
         string dir = Path.Combine(Path.GetTempPath(), "wjutils-test-" + Guid.NewGuid().ToString("N"));

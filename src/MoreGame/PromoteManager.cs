@@ -16,7 +16,7 @@ namespace MoreGame
 
         public int Count { get { return mModels.Count; } }
 
-        /// <summary>json: [{"packageName", "textureId", "icon" (a PNG path), "isNew"}].</summary>
+        // json: [{"packageName", "textureId", "icon" (a PNG path), "isNew"}].
         public void Init(string json)
         {
             mModels.Clear();
@@ -39,7 +39,7 @@ namespace MoreGame
             }
         }
 
-        /// <summary>The next promoted app, cycling; null when there is none.</summary>
+        // The next promoted app, cycling; null when there is none.
         public DisplayModel GetNextModel()
         {
             if (mModels.Count == 0) return null;

@@ -19,7 +19,6 @@ public class Object
     public override bool Equals(object o) => o is Object x ? this == x : o == null && !this;
     public override int GetHashCode() => base.GetHashCode();
 
-    public static void DestroyImmediate(Object obj) => Destroy(obj);
     // Destroys at once (Unity waits for the end of the frame).
     public static void Destroy(Object obj)
     {

@@ -59,7 +59,7 @@ namespace UnityEngine
     {
         static readonly HashSet<KeyCode> s_down = new HashSet<KeyCode>();
         public static bool GetKeyDown(KeyCode key) { return s_down.Contains(key); }
-        /// <summary>Stand-in only: the host presses or releases a key for the frames that follow.</summary>
+        // Stand-in only: the host presses or releases a key for the frames that follow.
         public static void SetKeyDown(KeyCode key, bool down) { if (down) s_down.Add(key); else s_down.Remove(key); }
     }
 

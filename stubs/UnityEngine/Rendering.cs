@@ -124,7 +124,6 @@ public class Material : Object
     public Material(Material source) { shader = source.shader; name = source.name; props = new Dictionary<string, object>(source.props); }
     internal override void OnCloned() => props = new Dictionary<string, object>(props);
     public Shader shader { get; set; }
-    public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
     public Texture GetTexture(string name) => props.GetValueOrDefault(name) as Texture;
     public void SetTexture(string name, Texture value) => props[name] = value;
     public float GetFloat(string name) => props.GetValueOrDefault(name) is float f ? f : 0;

@@ -25,13 +25,5 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get; internal set; }
-    }
-
-    public static class SceneManager
-    {
-        public static Scene GetActiveScene() => new Scene { name = "Main" };
-    }
+    public static class SceneManager { }
 }

@@ -173,15 +173,8 @@ namespace XLuaGenerator
         static string Literal(IParameterSymbol p)
         {
             object v = p.ExplicitDefaultValue;
-            string n = Fq(p.Type);
-            if (v == null) return p.Type.IsReferenceType ? "null" : "default(" + n + ")";
-            if (v is bool b) return b ? "true" : "false";
-            if (v is string || v is char) return SymbolDisplay.FormatPrimitive(v, true, false);
-            string s = SymbolDisplay.FormatPrimitive(v, false, false);
-            if (s.EndsWith("NaN") || s.EndsWith("Infinity"))
-                s = "double." + (s[0] == '-' ? "Negative" : s == "NaN" ? "" : "Positive") + s.TrimStart('-');
-            else s += v is float ? "F" : v is double ? "D" : v is decimal ? "M" : v is long ? "L" : v is ulong ? "UL" : v is uint ? "U" : "";
-            return "(" + n + ")(" + s + ")";
+            if (v == null) return p.Type.IsReferenceType ? "null" : "default(" + Fq(p.Type) + ")";
+            return "(" + Fq(p.Type) + ")(" + SymbolDisplay.FormatPrimitive(v, true, false) + ")";
         }
     }
 }
