@@ -1,10 +1,11 @@
 // The example host: the part that Unity and the game's menu play around the project's code. It makes a
-// Lua state with WJUtils registered, runs a script, prints each call that reaches the phone stand-in,
-// then, when the script gave PromoteManager promoted apps, builds the more-games icon as the menu prefab
-// would, runs the frames and clicks it once.
+// Lua state with WJUtils registered, runs a script (its StreamingAssets folder beside it), prints each
+// call that reaches the phone stand-in, then, when the script gave PromoteManager promoted apps, builds
+// the more-games icon as the menu prefab would, runs the frames and clicks it once.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using KeraLua;
 using MoreGame;
@@ -25,6 +26,7 @@ public static class Host
         }
         float seconds = args.Length > 1 ? float.Parse(args[1], CultureInfo.InvariantCulture) : 10;
         AndroidJavaClass.OnCall = call => Console.WriteLine("device: " + call);
+        Application.streamingAssetsPath = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(args[0])), "StreamingAssets");
         Lua lua = NewLuaState();
         if (lua.DoFile(args[0]))
         {

@@ -10,9 +10,12 @@ using XLua;
 static class LuaRun
 {
     // Fresh folders, an empty phone and an empty scene for each test.
+    static string s_dir;
+
     public static string Fresh()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "wjutils-test-" + Guid.NewGuid().ToString("N"));
+        if (s_dir != null) Directory.Delete(s_dir, true);
+        string dir = s_dir = Path.Combine(Path.GetTempPath(), "wjutils-test-" + Guid.NewGuid().ToString("N"));
         Application.persistentDataPath = Path.Combine(dir, "persistent");
         Application.temporaryCachePath = Path.Combine(dir, "cache");
         Application.streamingAssetsPath = Directory.CreateDirectory(Path.Combine(dir, "StreamingAssets")).FullName;
