@@ -132,4 +132,24 @@ public class PhoneTests
         Assert.Contains("WJUtilsNative.CallAction_Void(1045, 86400|Come back!)", AndroidJavaClass.Calls);
         Assert.Contains("WJUtilsNative.CallAction_Void(1045, 172800|We miss you)", AndroidJavaClass.Calls);
     }
+
+    [Fact]
+    public void MoreGamesRatingCameraAndGameCenterReachThePhone()
+    {
+        LuaRun.Run("""
+            local U = CS.WJUtils
+            local rated, button
+            U.OnRateClickedCallback("+", function(ok) rated = ok end)
+            U.OnMoreGameButtonClickedCallback("+", function() button = true end)
+            U.ShowMoreGameButton(U.MOREGAME_BUTTON_POS_X_RIGHT, 40, U.MOREGAME_TEXT_COLOR_BLACK)
+            U.SetRateClickCallbackEnabled(true)
+            U.ShowARCamera()
+            U.GameCenterSubmitScore("best", 1234)
+            U.Native_Callback("19||")
+            U.Native_Callback("1007||N")
+            assert(button and rated == false)
+            """);
+        Assert.Equal(new[] { "WJUtilsNative.CallAction_Void(19, -1|40|2)", "WJUtilsNative.CallAction_Void(1033, True)",
+            "WJUtilsNative.CallAction_Void(1035, )", "WJUtilsNative.CallAction_Void(1049, best|1234)" }, AndroidJavaClass.Calls);
+    }
 }
