@@ -151,7 +151,7 @@ public class WJUtils
             return;
         }
         string tag = parts[1], value = parts[2];
-        bool yes = value == ACTION_RESULT_YES || value == ACTION_RESULT_IAP_RESTORE_SUCCESS || value == "1";
+        bool yes = IsYes(value) || value == ACTION_RESULT_IAP_RESTORE_SUCCESS;
         Action<string> callback;
         if (s_callbacks.TryGetValue(action + "|" + tag, out callback))
         {
@@ -210,7 +210,8 @@ public class WJUtils
 
     private static void Send(Act action, params object[] args) { CallAction_Void((int)action, string.Join("|", args)); }
     private static string Ask(int action, string param = "") { return CallAction_Retstr(action, param); }
-    private static bool AskBool(int action) { string r = Ask(action); return r == ACTION_RESULT_YES || r == "1"; }
+    private static bool IsYes(string answer) { return answer == ACTION_RESULT_YES || answer == "1"; }
+    private static bool AskBool(int action) { return IsYes(Ask(action)); }
 
     // ---- start, versions and the frame ----
 
@@ -223,7 +224,7 @@ public class WJUtils
 
     public static bool IsFirstRunAfterInstall() { return s_firstRun; }
     public static void SetTorvilorNativeAndroidVersion(string version) { s_nativeAndroidVersion = Ask(_ACTION_RETSTR_TORVILOR_ANDROID_NATIVE_VERSION, version); }
-    public static bool IsUseNewAndroidAdRule() { return s_nativeAndroidVersion == ACTION_RESULT_YES || s_nativeAndroidVersion == "1"; }
+    public static bool IsUseNewAndroidAdRule() { return IsYes(s_nativeAndroidVersion); }
     public static void CheckIapPurchaseFinish() { CallAction_Void(_ACTION_VOID_CHECK_IAP_PURCHASE_FINISH, ""); }
     public static string GetThisAppVerName() { return Ask(ACTION_RETSTR_GET_THISAPP_VERSION_NAME); }
     public static string GetAppBundleID() { return Application.identifier; }
