@@ -237,10 +237,10 @@ public class WJUtils
 
     // ---- time, random, click throttle ----
 
-    public static string GetSystemYMDHMS() { return DateTime.Now.ToString("yyyyMMddHHmmss"); }
-    public static string GetSystemYMD() { return DateTime.Now.ToString("yyyyMMdd"); }
+    public static string GetSystemYMDHMS() { return DateTime.Now.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture); }
+    public static string GetSystemYMD() { return DateTime.Now.ToString("yyyyMMdd", CultureInfo.InvariantCulture); }
     // A random integer from min to max, both included.
-    public static int RandomInt(int min, int max) { return s_random.Next(min, max + 1); }
+    public static int RandomInt(int min, int max) { return (int)s_random.NextInt64(min, (long)max + 1); }
 
     // True at most once per interval (seconds) for a key, so double taps are ignored.
     public static bool CanClick(string key, float interval)
@@ -551,7 +551,7 @@ public class WJUtils
     // An iPad 2 or an iPad mini 1 (iPad2,5 to iPad2,7).
     public static bool IsIosLowPerformanceDeviceIPad2Mini1() { return ModelGeneration(DeviceModel, "iPad") == 2; }
     // Points to pixels: 1, 2 or 3, from the screen's density.
-    public static int getIOSDisplayScaleTimes() { return Math.Max(1, (int)Math.Round(Screen.dpi / 163f)); }
+    public static int getIOSDisplayScaleTimes() { return Screen.dpi >= 400 ? 3 : Screen.dpi >= 200 ? 2 : 1; }
     public static bool IsIosRetina() { return getIOSDisplayScaleTimes() >= 2; }
 
     // The OS version as a number, "14.2.1" giving 14.2; 0 when the phone gives none.
@@ -835,7 +835,7 @@ public class WJUtils
         Texture2D src = s_lastCSTexture;
         if (!src) return null;
         int x0 = Math.Clamp((int)x, 0, src.width), y0 = Math.Clamp((int)y, 0, src.height);
-        int w = Math.Clamp((int)width, 0, src.width - x0), h = Math.Clamp((int)height, 0, src.height - y0);
+        int w = Math.Clamp((int)x + (int)width - x0, 0, src.width - x0), h = Math.Clamp((int)y + (int)height - y0, 0, src.height - y0);
         if (w == 0 || h == 0) return null;
         Texture2D tex = new Texture2D(w, h) { name = src.name };
         tex.SetPixels(src.GetPixels(x0, y0, w, h));

@@ -51,6 +51,9 @@ public class BindingTests
             U.adClickSource = "banner"
             U.s_started = false
             U.OnSubscription = function(id) subscribed = id end
+            local old = U.OnSubscription
+            U.OnSubscription = nil
+            U.OnSubscription = old
             U.OnHuaWeiGiftCodeSuccessed = function(code) gift = code end
             """);
         Assert.Equal("banner", WJUtils.adClickSource);

@@ -87,9 +87,10 @@ public class PhoneTests
             """);
         AndroidJavaClass.Answers["26"] = "iPhone12,1";
         AndroidJavaClass.Answers["105"] = "AD-ID";
+        Screen.dpi = 401;
         LuaRun.Run("""
             local U = CS.WJUtils
-            assert(U.IsIPhone() and not U.IsIosLowPerformanceDevice() and U.GetDeviceUID() == "AD-ID")
+            assert(U.IsIPhone() and not U.IsIosLowPerformanceDevice() and U.GetDeviceUID() == "AD-ID" and U.getIOSDisplayScaleTimes() == 3)
             """);
     }
 

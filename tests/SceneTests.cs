@@ -23,6 +23,7 @@ public class SceneTests
         var wall = new GameObject("wall");
         wall.transform.position = new Vector3(0, 0, 9);
         wall.AddComponent<BoxCollider>().size = new Vector3(10, 10, 1);
+        new GameObject("room").AddComponent<BoxCollider>().size = new Vector3(50, 50, 50);   // around the camera
         LuaRun.Run("""
             local U = CS.WJUtils
             local p = U.QueryPositionInScreen({x=0, y=0, z=5})
@@ -76,6 +77,7 @@ public class SceneTests
             assert(U.s_lastCSTexture == nil and U.s_lastCSRender == nil)
             local back = U.CaptureScreenFromFile(path)
             assert(back.width == 20 and back.height == 10 and U.s_lastCSFromFileName == path)
+            assert(U.ClipCaptureScreenTexture(-5, -5, 10, 8).width == 5 and U.s_lastCSTexture.height == 3)
             """);
         var png = new Texture2D(1, 1);
         Assert.True(png.LoadImage(File.ReadAllBytes(Path.Combine(Application.persistentDataPath, "shots", "crop.png"))));

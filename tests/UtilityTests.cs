@@ -30,10 +30,12 @@ public class UtilityTests
     [Fact]
     public void TimeRandomAndClickThrottle()
     {
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
         LuaRun.Run("""
             local U = CS.WJUtils
             local ymd, full = U.GetSystemYMD(), U.GetSystemYMDHMS()
             assert(ymd:match("^%d%d%d%d%d%d%d%d$") and full:match("^%d+$") and #full == 14 and full:sub(1, 8) == ymd)
+            assert(ymd:sub(1, 4) == os.date("%Y") and U.RandomInt(0, 2147483647) >= 0)
             for i = 1, 50 do
                 local n = U.RandomInt(1, 3)
                 assert(n >= 1 and n <= 3 and math.type(n) == "integer")

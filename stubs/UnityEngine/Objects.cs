@@ -197,8 +197,12 @@ public static class Screen
 public static class Resources
 {
     internal static readonly Dictionary<string, Object> assets = new();
-    // Stand-in only: the host puts an asset where Load finds it.
-    public static void Add(string path, Object obj) => assets[path] = obj;
+    // Stand-in only: the host puts an asset where Load finds it; a prefab leaves the scene.
+    public static void Add(string path, Object obj)
+    {
+        assets[path] = obj;
+        if (obj is GameObject g) foreach (var c in g.GetComponentsInChildren<Component>(true)) { Object.live.Remove(c); Object.live.Remove(c.gameObject); }
+    }
     public static Object Load(string path) => path != null && assets.TryGetValue(path, out var o) && o ? o : null;
     public static T Load<T>(string path) where T : Object => Load(path) as T;
 }
@@ -242,7 +246,7 @@ public static class EngineHost
         methods[key] = mi;
         if (mi == null) return false;
         try { mi.Invoke(target, mi.GetParameters().Length == 0 ? null : new[] { arg }); }
-        catch (TargetInvocationException e) { Console.Error.WriteLine(e.InnerException); } // Unity logs it and goes on
+        catch (Exception e) { Console.Error.WriteLine(e is TargetInvocationException t ? t.InnerException : e); } // Unity logs it and goes on
         return true;
     }
 }

@@ -48,8 +48,9 @@ namespace UnityEngine
 
         public static void Save()
         {
+            string json = JsonSerializer.Serialize(Values);
             Directory.CreateDirectory(Application.persistentDataPath);
-            File.WriteAllText(s_file, JsonSerializer.Serialize(Values));
+            File.WriteAllText(s_file, json);
         }
     }
 

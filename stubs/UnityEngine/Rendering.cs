@@ -37,7 +37,7 @@ public abstract class Collider : Component
     public Bounds bounds => transform.ToWorld(LocalBounds);
     public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
     {
-        bool hit = bounds.IntersectRay(ray, out float d) && d <= maxDistance;
+        bool hit = bounds.IntersectRay(ray, out float d) && d <= maxDistance && !bounds.Contains(ray.origin);
         hitInfo = hit ? new RaycastHit { point = ray.GetPoint(d), distance = d, collider = this } : default;
         return hit;
     }

@@ -147,7 +147,7 @@ smt(c,m) CS=CS or {} CS[n]=c end";
         {
             var l = Lua.FromIntPtr(L);
             if (l.IsNoneOrNil(index)) return null;
-            if (l.Type(index) != LuaType.Function) throw new ArgumentException("#" + index + ": " + typeof(T) + " expected, got " + l.TypeName(index));
+            if (l.Type(index) != LuaType.Function) return (T)GetObject(L, index, typeof(T));
             return (T)(object)GetDelegate(l, index, typeof(T));
         }
 
