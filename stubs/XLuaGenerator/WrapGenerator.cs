@@ -1,6 +1,6 @@
 // Stands in for xLua's code generator: into each partial class XLua.CSObjectWrap.<T>Wrap it writes
 // _m_<Name>_xlua_st_ for <T>'s public static methods and __CreateInstance, in the pattern of the getters
-// in WJUtilsWrap.2.cs, skipping members the class already holds.
+// in WJUtilsWrap.FieldsAndEvents.cs, skipping members the class already holds.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
