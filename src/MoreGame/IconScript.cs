@@ -26,7 +26,7 @@ namespace MoreGame
         /// Starts above INTERVAL so the first Update swaps the icon at once instead of waiting
         /// three seconds.
         /// </summary>
-        private float t = 11;
+        private float mTimer = 11;
         const int INTERVAL = 3;
         public void SetAction(Func<DisplayModel> action, Texture2D defaultIcon)
         {
@@ -48,7 +48,7 @@ namespace MoreGame
         private Material mMat;
         private DisplayModel mShownModel;
         Texture2D targetTex;
-        private float p;
+        private float mProgress;
         void ChangeTexture()
         {
             if (mGetTextureAction != null)
@@ -58,7 +58,7 @@ namespace MoreGame
                 targetTex = displayModel.icon;
                 if (mMat == null) mMat = mRawImage.material;
                 if (!targetTex) return;
-                p = 0;
+                mProgress = 0;
                 // The texture faded to last time becomes the base and the new icon becomes the
                 // fade target, so _Progress restarting at 0 blends old into new.
                 var fromTex = mMat.GetTexture("_ToTex");
@@ -74,16 +74,16 @@ namespace MoreGame
 
         private void Update()
         {
-            if (t > INTERVAL)
+            if (mTimer > INTERVAL)
             {
                 // Reset before the swap, so a null model or missing icon waits a full interval
                 // before retrying.
-                t = 0;
+                mTimer = 0;
                 ChangeTexture();
             }
-            if (mMat) mMat.SetFloat("_Progress", p);
-            if (targetTex) p += Time.deltaTime;
-            t += Time.deltaTime;
+            if (mMat) mMat.SetFloat("_Progress", mProgress);
+            if (targetTex) mProgress += Time.deltaTime;
+            mTimer += Time.deltaTime;
         }
     }
 }
